@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class CFX_AutoRotate : MonoBehaviour
+{
+    public Vector3 rotation;
+    public Space space = Space.Self;
+    private void Update()
+    {
+        // rotation is in degrees per second per axis, applied in the given space.
+        transform.Rotate(rotation * Time.deltaTime, space);
+    }
+}

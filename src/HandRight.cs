@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class HandRight : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		// Sways 0.1 units left and back forever from its starting local position.
+		iTween.MoveTo(this.gameObject,iTween.Hash("x",this.gameObject.transform.localPosition.x-0.1f,"speed",0.15f,"islocal",true,"easetype",iTween.EaseType.linear,"loopType",iTween.LoopType.pingPong));
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
