@@ -9,12 +9,7 @@ public class BlinkEffect: MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        StartCoroutine(blinkEffect());
     }
-    /// <summary>
-    /// OnEnable also starts the loop; on first activation Start and OnEnable both run, so two loops
-    /// run together.
-    /// </summary>
     void OnEnable()
     {
         StartCoroutine(blinkEffect());

@@ -23,7 +23,11 @@ public class CFX_AutoDestructShuriken : MonoBehaviour
             {
                 if (OnlyDeactivate)
                 {
-                    continue;
+                    gameObject.SetActive(false);
+                }
+                else
+                {
+                    GameObject.Destroy(gameObject);
                 }
                 break;
             }

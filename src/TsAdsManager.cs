@@ -1,26 +1,8 @@
 using UnityEngine;
 using System;
 using GoogleMobileAds.Api;
-
-[System.Serializable]
-public enum AMPosition
-{
-	Top,
-	Bottom,
-}
-[System.Serializable]
-public enum AccountName
-{
-    velnotix,
-    jaldetec,
-    bravonor,
-}
-[System.Serializable]
-public enum GameType
-{
-    Game2D,
-    Game3D,
-}
+using UnityEngine.Advertisements;
+using ChartboostSDK;
 
 public class TsAdsManager : MonoBehaviour
 {
@@ -99,17 +81,19 @@ public class TsAdsManager : MonoBehaviour
 
 	private static void InitializeAdmobBanner ()
 	{
-
+		banner = new BannerView (AMBannerLoc, AdSize.Banner, (AdPosition)(AMPosition)Enum.Parse (typeof(AMPosition), BannerPosLoc));
+		banner.LoadAd (createAdRequest ());
     }
 
     public static void InitializeAdmobInterstitial ()
 	{
-
+		interstitial = new InterstitialAd (AMInterstitialLoc);
+		interstitial.LoadAd (createAdRequest ());
     }
 
     public static void ShowAdmobInterstitial ()
 	{
-
+		interstitial.Show ();
     }
 
 
@@ -146,12 +130,12 @@ public class TsAdsManager : MonoBehaviour
 
 	public static void VisibleAdmob ()
 	{
-       
+		banner.Show ();
 	}
 
 	public static void HideAdmob ()
 	{
-       
+		banner.Hide ();
 	}
 
 	#endregion
@@ -160,13 +144,13 @@ public class TsAdsManager : MonoBehaviour
 
 	public  void InitializeUnityAds ()
 	{
-
-
+		Advertisement.Initialize (AndroidUnityIDLoc);
     }
 
 	public static void ShowUnityAd ()
 	{
-
+		if (Advertisement.IsReady ())
+			Advertisement.Show ();
 	}
 
 
@@ -177,23 +161,24 @@ public class TsAdsManager : MonoBehaviour
 
     private void InitializeChartboost()
     {
-      
+		Chartboost.cacheInterstitial (CBLocation.Default);
     }
 
 	public static void ShowChartboost()
 	{
-      
-
+		Chartboost.showInterstitial (CBLocation.Default);
     }
 
 	#endregion
 
 	public static void RateUs()
 	{
+		Application.OpenURL ("market://details?id=" + GooglePackageLoc);
 	}
 
 	public static void LoadMoreFun()
 	{
+		Application.OpenURL ("market://search?q=pub:" + AccountNameLoc);
     }
 
 }

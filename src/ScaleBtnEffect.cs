@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Pulses the object's scale back and forth to invite a tap, until iTween.Stop ends it.
+/// </summary>
+public class ScaleBtnEffect : MonoBehaviour {
+
+	void Start () {
+		iTween.ScaleTo (gameObject, iTween.Hash ("x", transform.localScale.x * 1.1f, "y", transform.localScale.y * 1.1f, "time", 0.5f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));
+	}
+}
