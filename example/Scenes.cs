@@ -215,14 +215,14 @@ public static class Scenes
 		Button(Art("Cu1", -1, 1), cam, "Cuc_work", null, false);
 		Button(Art("Cu2", 1, 1), cam, "Cuc_work", null, false);
 		Art("Clock", 4, 0).transform.localScale = new Vector3(0, 0, 1);
-		Sound("ClockSound");
+		Sound("ClockSound", null, true);
 		Art("CuTable", 0, -2.5f);
 		Collide(Button(Art("Shower1", 9, 0.17f), cam, "BubblesFalse"), 0.6f);
 		Collide(Button(Art("Shower2", 9, 0.17f), cam, "BubblesFalse"), 0.6f);
 		GameObject steamer = Button(Art("Steamer", 0.19f, -3.5f), cam, "Steam_work");
 		steamer.AddComponent<ScaleBtnEffect>();
-		Particles("Steam", steamer, 0, false);
-		Sound("SteamSound");
+		Art("Steam", 0, 1, steamer, false);
+		Sound("SteamSound", null, true);
 		GameObject popper = Art("Popper", -0.08f, -7);
 		GameObject colPop = Collide(Obj("ColPop", 0, 0.5f, popper), 0.3f);
 		Particles("PopParticles", colPop);

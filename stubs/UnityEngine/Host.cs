@@ -218,17 +218,17 @@ namespace UnityEngine
 			if (go.GetComponent<UI.Button>() is UI.Button b && b.enabled) b.onClick.Invoke();
 		}
 
-		// A drag to a world point: OnMouseDown, then half a second of frames with the pointer moving
-		// and OnMouseDrag, then OnMouseUp.
+		// A drag to a world point: OnMouseDown, then OnMouseDrag for half a second of frames with the
+		// pointer moving and half a second held at the point, then OnMouseUp.
 		public static void Drag(GameObject go, Vector3 to)
 		{
 			Vector3 from = go.transform.position;
 			to.z = from.z;
 			Pointer(from);
 			Mouse(go, "OnMouseDown");
-			for (int i = 1; i <= 15; i++)
+			for (int i = 1; i <= 30; i++)
 			{
-				Pointer(Vector3.Lerp(from, to, i / 15f));
+				Pointer(Vector3.Lerp(from, to, Mathf.Min(1f, i / 15f)));
 				Mouse(go, "OnMouseDrag");
 				Frame();
 			}
