@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -35,6 +36,7 @@ public abstract class GameTest : IDisposable
 		}
 	}
 
+	protected string Scene => output.ToString().Split('\n').Last(l => l.StartsWith("scene ")).Trim().Substring(6);
 	protected static GameObject Find(string name) => Host.Find(name);
 	protected static Vector3 Pos(string name) => Find(name).transform.position;
 	protected static float Alpha(string name) => Find(name).GetComponent<SpriteRenderer>().color.a;

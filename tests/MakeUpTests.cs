@@ -80,11 +80,11 @@ public class MakeUpTests : GameTest
 	{
 		MakeUp("click NextBtn");
 		Assert.Contains("ad: Chartboost interstitial shown", output.ToString());
-		Assert.EndsWith("scene 6DressUp", output.ToString().Trim());
+		Assert.Equal("6DressUp", Scene);
 		Assert.False(Find("Body1").GetComponent<SpriteRenderer>().enabled);
 		Assert.Equal("MakeFace", Find("Body1").transform.parent.gameObject.name);
 		Do("load 5MakeUp", "key Escape");
-		Assert.EndsWith("scene 1Selection", output.ToString().Trim());
+		Assert.Equal("1Selection", Scene);
 	}
 
 	[Fact]
@@ -97,10 +97,10 @@ public class MakeUpTests : GameTest
 		Assert.Equal(new Vector3(-2.695f, 1.821f, 0).ToString(), face.position.ToString());
 		Assert.Equal(0.2f, face.localScale.x);
 		Do("click NextBtn", "wait 0.1");
-		Assert.EndsWith("scene 6DressUpPhoto", output.ToString().Trim());
+		Assert.Equal("6DressUpPhoto", Scene);
 		Assert.Same(face, Find("MakeFace").transform);
 		Do("load 6DressUp", "key Escape");
-		Assert.EndsWith("scene 1Selection", output.ToString().Trim());
+		Assert.Equal("1Selection", Scene);
 	}
 
 	[Fact]
@@ -124,7 +124,7 @@ public class MakeUpTests : GameTest
 		Assert.False(Find("FlashLight").activeSelf);
 		Assert.DoesNotContain("scene LoadingScene", output.ToString());
 		Do("wait 1");
-		Assert.EndsWith("scene LoadingScene", output.ToString().Trim());
+		Assert.Equal("LoadingScene", Scene);
 	}
 
 	[Fact]

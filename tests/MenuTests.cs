@@ -98,7 +98,7 @@ public class MenuTests : GameTest
 		Assert.Equal(2, output.ToString().Split("ad: Chartboost interstitial shown").Length - 1);
 		Assert.Contains("ad: Unity ad shown", output.ToString());
 		Do("load 1Selection", "key Escape");
-		Assert.EndsWith("scene LoadingScene", output.ToString().Trim());
+		Assert.Equal("LoadingScene", Scene);
 	}
 
 	[Fact]
@@ -120,7 +120,7 @@ public class MenuTests : GameTest
 		Do("load 1Selection", "click PicMakeUp");
 		Assert.Contains("scene 5MakeUp", output.ToString());
 		Do("load 1Selection", "click Home");
-		Assert.EndsWith("scene 0MainMenu", output.ToString().Trim());
+		Assert.Equal("0MainMenu", Scene);
 	}
 
 	[Fact]

@@ -151,7 +151,7 @@ public class SpaTests : GameTest
 		Spa("click NextBtn");
 		Assert.EndsWith("ad: Unity ad shown\nscene 5MakeUp", output.ToString().Trim().Replace("\r", ""));
 		Do("load 4Spa", "key Escape");
-		Assert.EndsWith("scene 1Selection", output.ToString().Trim());
+		Assert.Equal("1Selection", Scene);
 	}
 
 	[Fact]

@@ -48,6 +48,7 @@ namespace UnityEngine
 			foreach (GameObject g in objects.ToList())
 				foreach (MonoBehaviour mb in g.components.OfType<MonoBehaviour>().ToList())
 					if (!mb.awoken && !mb.destroyed && g.activeInHierarchy) Awake(mb);
+			Starts();
 		}
 
 		static void Awake(MonoBehaviour mb)
@@ -125,16 +126,24 @@ namespace UnityEngine
 			c.resumeAt = c.routine.Current is WaitForSeconds w ? Time.time + w.seconds : 0f;
 		}
 
+		// Start runs once before a behaviour's first Update, and before the player's first input on a
+		// newly loaded scene.
+		static List<MonoBehaviour> Starts()
+		{
+			behaviours.RemoveAll(b => b.destroyed);
+			List<MonoBehaviour> snapshot = behaviours.ToList();
+			foreach (MonoBehaviour b in snapshot)
+				if (Live(b) && !b.started) { b.started = true; b.Call("Start", false, null); }
+			return snapshot;
+		}
+
 		static bool Live(MonoBehaviour b) => !b.destroyed && b.enabled && b.gameObject.activeInHierarchy;
 
 		public static void Frame()
 		{
 			frame++;
 			Time.time += Time.deltaTime;
-			behaviours.RemoveAll(b => b.destroyed);
-			List<MonoBehaviour> snapshot = behaviours.ToList();
-			foreach (MonoBehaviour b in snapshot)
-				if (Live(b) && !b.started) { b.started = true; b.Call("Start", false, null); }
+			List<MonoBehaviour> snapshot = Starts();
 			foreach (MonoBehaviour b in snapshot)
 				if (Live(b) && b.started) b.Call("Update", false, null);
 			DG.Tweening.DOTween.Step();
