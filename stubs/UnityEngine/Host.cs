@@ -88,18 +88,25 @@ namespace UnityEngine
 			if (obj is GameObject g)
 			{
 				foreach (Transform child in g.transform.Children.ToList()) DestroyNow(child.gameObject);
+				foreach (MonoBehaviour mb in g.components.OfType<MonoBehaviour>().ToList()) Disable(mb);
 				foreach (Component c in g.components.ToList()) DestroyNow(c);
 				g.transform.parent?.Children.Remove(g.transform);
 				objects.Remove(g);
 			}
 			else if (obj is Component c)
 			{
-				if (c is MonoBehaviour mb && mb.awoken && mb.enabled && c.gameObject.activeInHierarchy) mb.Call("OnDisable", false, null);
-				if (c is MonoBehaviour m) m.Call("OnDestroy", false, null);
+				if (c is MonoBehaviour mb) { Disable(mb); mb.Call("OnDestroy", false, null); }
 				c.gameObject.components.Remove(c);
 				if (c is Transform) c.gameObject.destroyed = true;
 			}
 			obj.destroyed = true;
+		}
+
+		// OnDisable before a destroy, once: all of an object's scripts get it before any part goes.
+		static void Disable(MonoBehaviour mb)
+		{
+			if (mb.awoken && mb.enabled && mb.gameObject.activeInHierarchy) mb.Call("OnDisable", false, null);
+			mb.awoken = false;
 		}
 
 		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
