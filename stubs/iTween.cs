@@ -8,7 +8,7 @@ using UnityEngine;
 public class iTween : MonoBehaviour
 {
 	public enum EaseType { linear, spring, easeOutQuad, easeOutElastic, easeOutBounce, easeInBounce }
-	public enum LoopType { none, pingPong }
+	public enum LoopType { pingPong }
 
 	string kind;
 	Hashtable args;

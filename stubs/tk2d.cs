@@ -20,7 +20,6 @@ public class tk2dButton : MonoBehaviour
 
 public class tk2dSpriteAnimationClip
 {
-	public string name = "clip";
 	public float length = 1f;
 }
 
