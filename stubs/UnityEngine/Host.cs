@@ -97,7 +97,6 @@ namespace UnityEngine
 			{
 				if (c is MonoBehaviour mb) { Disable(mb); mb.Call("OnDestroy", false, null); }
 				c.gameObject.components.Remove(c);
-				if (c is Transform) c.gameObject.destroyed = true;
 			}
 			obj.destroyed = true;
 		}
