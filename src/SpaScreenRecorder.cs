@@ -127,9 +127,9 @@ public class SpaScreenRecorder:MonoBehaviour
             fileData = this.screenShot.GetRawTextureData();
         }
 
-        // photoTexture refers to the same texture as screenShot, so it is still usable by
-        // ScreenShotEffect after screenShot is set to null.
-        photoTexture = screenShot;
+        // photoTexture is a copy of screenShot, so loading it leaves screenShot's RGB24 format
+        // alone, and ScreenShotEffect can still use it after screenShot is set to null.
+        photoTexture = new Texture2D(captureWidth, captureHeight);
         photoTexture.LoadImage(screenShot.EncodeToPNG());
         this.startBackgroundFileWriter(filename, fileHeader, fileData);
 

@@ -64,14 +64,14 @@ namespace UnityEngine
 			pixels = new byte[width * height * channels];
 		}
 
+		// As in the engine, a JPG loads as RGB24 and a PNG as RGBA32, whatever the texture held.
 		public bool LoadImage(byte[] data)
 		{
-			ImageResult img = ImageResult.FromMemory(data, StbImageSharp.ColorComponents.Default);
-			if (img.Comp != StbImageSharp.ColorComponents.RedGreenBlue && img.Comp != StbImageSharp.ColorComponents.RedGreenBlueAlpha)
-				img = ImageResult.FromMemory(data, StbImageSharp.ColorComponents.RedGreenBlueAlpha);
+			bool jpg = data.Length > 1 && data[0] == 0xFF && data[1] == 0xD8;
+			ImageResult img = ImageResult.FromMemory(data, jpg ? StbImageSharp.ColorComponents.RedGreenBlue : StbImageSharp.ColorComponents.RedGreenBlueAlpha);
 			width = img.Width;
 			height = img.Height;
-			channels = img.Comp == StbImageSharp.ColorComponents.RedGreenBlue ? 3 : 4;
+			channels = jpg ? 3 : 4;
 			pixels = img.Data;
 			return true;
 		}
